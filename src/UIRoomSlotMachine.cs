@@ -214,6 +214,7 @@ internal sealed class UIRoomSlotMachine : MonoBehaviour
 		{
 			m_BankButtonV.onClick.AddListener(OpenBankPage);
 		}
+		GlobalEventNotify.GetInstance().AssignNotifier((int)ENTGEType.OnSoltUnitInfoSync, OnLobbyRequreAllGameClipStateSucc);
 	}
 
 	internal void OnClickCloseButton()
@@ -410,10 +411,6 @@ internal sealed class UIRoomSlotMachine : MonoBehaviour
 				}
 			}
 		}
-
-		// The sync listener is registered here only, so status updates are received only after
-		// this call.
-		GlobalEventNotify.GetInstance().AssignNotifier((int)ENTGEType.OnSoltUnitInfoSync, OnLobbyRequreAllGameClipStateSucc);
 	}
 
 	/// <summary>

@@ -89,8 +89,7 @@ namespace Game6
                 {
                     mCardList.Add(item.Card[count]);
                 }
-                // The cards are copied into mCardList but not drawn here; SetCard or ShowCards
-                // must be called for the pictures to change.
+                SetCard(mCardList);
                 SetInfo();
             }
         }
@@ -111,6 +110,7 @@ namespace Game6
                 {
                     mCardList.Add(a.Card[i]);
                 }
+                ShowCards(mCardList);
                 SetInfo();
             }
         }

@@ -1,0 +1,8 @@
+namespace ClientProto
+{
+    public class SoltUnitInfo
+    {
+        public string gameId;
+        public string status;
+    }
+}
