@@ -328,7 +328,7 @@ internal sealed class UIRoomSlotMachine : MonoBehaviour
 		}
 		// Schedules the next poll 40 seconds on. Until a response arrives, Update keeps
 		// re-requesting every 5 seconds.
-		_nextRequreTime = (Time.realtimeSinceStartup + _requreGameListClipTime);
+		_nextRequreTime = (Time.time + _requreGameListClipTime);
 	}
 
 	internal void OpenBankRecordPage()

@@ -155,7 +155,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float time { get; internal set; }
-        public static float realtimeSinceStartup { get { return time; } }
         public static float deltaTime { get { return 0.25f; } }
     }
 
