@@ -1,4 +1,3 @@
-using Global;
 using Global.Games;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -42,11 +41,11 @@ namespace Game6
         {
             mPlayerText.text = "我dsankdjlsndjksahcxznnfosia";
             // The type line joins two localized strings with no separator between them.
-            mTypeText.text = LMMonoSingleton<LocManager>.GetInstance().bqa(c.KEY_GAME6_HISTORYPAGE_TIPE) +
-                LMMonoSingleton<LocManager>.GetInstance().bqa(c.KEY_GAME6_HISTORY_4Kf);
-            mBetText.text = LMMonoSingleton<LocManager>.GetInstance().bqa(c.KEY_GAME6_HISTORYPAGE_BET) + iz.bdb(20181123);
-            mScoreText.text = LMMonoSingleton<LocManager>.GetInstance().bqa(c.KEY_GAME6_HISTORYPAGE_SCORE) + iz.bdb(2200);
-            mDateText.text = LMMonoSingleton<LocManager>.GetInstance().bqa(c.KEY_GAME6_HISTORYPAGE_DATE) + "8102/9/28";
+            mTypeText.text = LocManager.GetInstance().bqa(c.KEY_GAME6_HISTORYPAGE_TIPE) +
+                LocManager.GetInstance().bqa(c.KEY_GAME6_HISTORY_4Kf);
+            mBetText.text = LocManager.GetInstance().bqa(c.KEY_GAME6_HISTORYPAGE_BET) + iz.bdb(20181123);
+            mScoreText.text = LocManager.GetInstance().bqa(c.KEY_GAME6_HISTORYPAGE_SCORE) + iz.bdb(2200);
+            mDateText.text = LocManager.GetInstance().bqa(c.KEY_GAME6_HISTORYPAGE_DATE) + "8102/9/28";
 
             // Resize the player label's rect to its text's preferred width so the whole name
             // shows; the height is read back and kept unchanged.
@@ -138,11 +137,11 @@ namespace Game6
         void RefreshInfo()
         {
             mPlayerText.text = "我dsankdjlsndjksahcxznnfosia";
-            mTypeText.text = LMMonoSingleton<LocManager>.GetInstance().bqa(c.KEY_GAME6_HISTORYPAGE_TIPE) +
-                LMMonoSingleton<LocManager>.GetInstance().bqa(c.KEY_GAME6_HISTORY_4Kf);
-            mBetText.text = LMMonoSingleton<LocManager>.GetInstance().bqa(c.KEY_GAME6_HISTORYPAGE_BET) + iz.bdb(20181123);
-            mScoreText.text = LMMonoSingleton<LocManager>.GetInstance().bqa(c.KEY_GAME6_HISTORYPAGE_SCORE) + iz.bdb(2200);
-            mDateText.text = LMMonoSingleton<LocManager>.GetInstance().bqa(c.KEY_GAME6_HISTORYPAGE_DATE) + "8102/9/28";
+            mTypeText.text = LocManager.GetInstance().bqa(c.KEY_GAME6_HISTORYPAGE_TIPE) +
+                LocManager.GetInstance().bqa(c.KEY_GAME6_HISTORY_4Kf);
+            mBetText.text = LocManager.GetInstance().bqa(c.KEY_GAME6_HISTORYPAGE_BET) + iz.bdb(20181123);
+            mScoreText.text = LocManager.GetInstance().bqa(c.KEY_GAME6_HISTORYPAGE_SCORE) + iz.bdb(2200);
+            mDateText.text = LocManager.GetInstance().bqa(c.KEY_GAME6_HISTORYPAGE_DATE) + "8102/9/28";
 
             mPlayerText.GetComponent<RectTransform>().sizeDelta = new Vector2(mPlayerText.preferredWidth,
             mPlayerText.GetComponent<RectTransform>().sizeDelta.y);
