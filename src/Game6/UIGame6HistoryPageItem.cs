@@ -57,18 +57,18 @@ namespace Game6
         {
 
         }
-        void SetCard(List<int> a)
+        void SetCard(List<int> cards)
         {
             // Every card slot is visited, so slots beyond the dealt cards are hidden rather than
             // keeping a picture from an earlier round.
             for (int i = 0; i < mCardImage.Length; i++)
             {
-                if (i < a.Count)
+                if (i < cards.Count)
                 {
                     mCardImage[i].gameObject.SetActive(true);
                     // Each card value is used directly as an index into mCardSprite, so it must
                     // lie between zero and the sprite array length minus one.
-                    mCardImage[i].sprite = mCardSprite[a[i]];
+                    mCardImage[i].sprite = mCardSprite[cards[i]];
                 }
                 else
                 {
@@ -84,9 +84,9 @@ namespace Game6
             // whatever they showed before.
             if (item.Card != null)
             {
-                for (int count = 0; count < item.Card.Length; count++)
+                for (int i = 0; i < item.Card.Length; i++)
                 {
-                    mCardList.Add(item.Card[count]);
+                    mCardList.Add(item.Card[i]);
                 }
                 SetCard(mCardList);
                 SetInfo();
@@ -100,27 +100,27 @@ namespace Game6
             mCardImage = null;
             mCardList = null;
         }
-        public void ApplyHistoryItem(UIGame6HistoryPage.HistoryItem a)
+        public void ApplyHistoryItem(UIGame6HistoryPage.HistoryItem item)
         {
             mCardList = new List<int>();
-            if (a.Card != null)
+            if (item.Card != null)
             {
-                for (int i = 0; i < a.Card.Length; i++)
+                for (int i = 0; i < item.Card.Length; i++)
                 {
-                    mCardList.Add(a.Card[i]);
+                    mCardList.Add(item.Card[i]);
                 }
                 ShowCards(mCardList);
                 SetInfo();
             }
         }
-        void ShowCards(List<int> a)
+        void ShowCards(List<int> cards)
         {
             for (int i = 0; i < mCardImage.Length; i++)
             {
-                if (i < a.Count)
+                if (i < cards.Count)
                 {
                     mCardImage[i].gameObject.SetActive(true);
-                    mCardImage[i].sprite = mCardSprite[a[i]];
+                    mCardImage[i].sprite = mCardSprite[cards[i]];
                 }
                 else
                 {
