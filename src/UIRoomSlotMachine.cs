@@ -284,8 +284,6 @@ internal sealed class UIRoomSlotMachine : MonoBehaviour
 	/// </summary>
 	private bool ShowDragonPage()
 	{
-		bool everShowAsUnable = true;
-
 		if (_dragonPageGo != null)
 		{
 			_dragonPageGo.SetActive(true);
@@ -295,7 +293,7 @@ internal sealed class UIRoomSlotMachine : MonoBehaviour
 			_dragonPageGo = UIManager.GetInstance().OpenUI(EUIType.RP_DragonPage, UIManager.RootType_Permanent);
 		}
 
-		if (_dragonPageGo != null && _dragonPageGo.activeSelf == everShowAsUnable)
+		if (_dragonPageGo != null && _dragonPageGo.activeSelf)
 		{
 			return true;
 		}
@@ -307,7 +305,7 @@ internal sealed class UIRoomSlotMachine : MonoBehaviour
 	/// an entry the server leaves out stays in the list. A null list refreshes nothing but still
 	/// schedules the next poll.
 	/// </summary>
-	private void OnLobbyRequreAllGameClipStateSucc(int nothing, object param)
+	private void OnLobbyRequreAllGameClipStateSucc(int type, object param)
 	{
 		UIC2SResponse gameInfos = (UIC2SResponse)param;
 		if (gameInfos.rspSoltInfos != null)
@@ -328,7 +326,7 @@ internal sealed class UIRoomSlotMachine : MonoBehaviour
 		}
 		// Schedules the next poll 40 seconds on. Until a response arrives, Update keeps
 		// re-requesting every 5 seconds.
-		_nextRequreTime = (Time.time + _requreGameListClipTime);
+		_nextRequreTime = Time.time + _requreGameListClipTime;
 	}
 
 	internal void OpenBankRecordPage()
